@@ -1,0 +1,31 @@
+namespace TravelAddin
+{
+	using Outlook = Microsoft.Office.Interop.Outlook;
+	
+	/// <summary>
+	/// Holds an Outlook appointment item together with its TravelTimeManager.
+	/// </summary>
+	internal class Appointment
+	{
+		protected TravelTimeManager _ttm;
+		protected Outlook.AppointmentItem _outlApp;
+
+		public Outlook.AppointmentItem OutlookAppointment { get { return _outlApp; } }
+
+		public Appointment(TravelTimeManager ttm, Outlook.AppointmentItem outlAppointment)
+		{
+			Log.CI();
+			_ttm = ttm;
+			_outlApp = outlAppointment;
+		}
+	
+		/// <summary>
+		/// Drops the reference to the Outlook COM item on finalization.
+		/// </summary>
+		~Appointment()
+		{
+			Log.CI();
+			_outlApp = null;
+		}
+	}
+}
