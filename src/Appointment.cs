@@ -20,6 +20,16 @@ namespace TravelAddin
 		}
 	
 		/// <summary>
+		/// Stores a text in the item's user property of that name, adding the property when it is missing.
+		/// </summary>
+		protected static void _SetUserProperty(Outlook.AppointmentItem item, string name, string value)
+		{
+			Log.CI();
+			Outlook.UserProperty property = item.UserProperties.Find(name) ?? item.UserProperties.Add(name, Outlook.OlUserPropertyType.olText);
+			property.Value = value;
+		}
+	
+		/// <summary>
 		/// Drops the reference to the Outlook COM item on finalization.
 		/// </summary>
 		~Appointment()

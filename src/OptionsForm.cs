@@ -185,11 +185,13 @@ namespace TravelAddin
             // 
             resources.ApplyResources(this.uxTransporters, "uxTransporters");
             this.uxTransporters.Name = "uxTransporters";
+            this.uxTransporters.Validating += new System.ComponentModel.CancelEventHandler(this.uxTransporters_Validating);
             // 
             // uxDurations
             // 
             resources.ApplyResources(this.uxDurations, "uxDurations");
             this.uxDurations.Name = "uxDurations";
+            this.uxDurations.Validating += new System.ComponentModel.CancelEventHandler(this.uxDurations_Validating);
             // 
             // label11
             // 

@@ -11,6 +11,17 @@ namespace TravelAddin
 		public Outlook.Inspector OutlookInspector { get { return _outlInspector; } }
 		public MainAppointment Appointment { get { return _app; } }
 
+		public WrappedInspector(TravelTimeManager ttm, Outlook.Inspector inspector)
+		{
+			Log.CI();
+			_ttm = ttm;
+			_outlInspector = inspector;
+			Outlook.AppointmentItem item = (Outlook.AppointmentItem)inspector.CurrentItem;
+			_app = new MainAppointment(ttm, item);
+			item.Write += new Outlook.ItemEvents_10_WriteEventHandler(WrappedInspector_Write);
+			item.BeforeDelete += new Outlook.ItemEvents_10_BeforeDeleteEventHandler(WrappedInspector_BeforeDelete);
+		}
+
 		/// <summary>
 		/// On deletion both travel durations go to zero, which is how the travel entries get
 		/// cleared.
