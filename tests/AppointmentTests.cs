@@ -1,74 +1,154 @@
 using System;
 using System.Linq;
 using Microsoft.Office.Tools.Ribbon;
-using TravelAddin;
 using TravelAddin.Shared;
 using Xunit;
 
 using Outlook = Microsoft.Office.Interop.Outlook;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace TravelAddin.Tests
 {
-	public class AppointmentTests
+	public class AppointmentTests : AddInTest
 	{
-		private Outlook.Application _outlook = new Outlook.Application();
-
-		public AppointmentTests()
-		{
-			Settings.Default.TravelTimes = "0;15;30";
-			Settings.Default.Transport = "0;Car;Train";
-			Settings.Default.TravelBeforeSubjectFormat = "To {0} by {1}";
-			Settings.Default.TravelAfterSubjectFormat = "From {0} by {1}";
-			Settings.Default.TravelBeforeLocationFormat = "{1} to {0}";
-			Settings.Default.TravelAfterLocationFormat = "{1} from {0}";
-			Settings.Default.Categories = "Travel";
-			new ThisAddIn(_outlook).OnStartup();
-		}
-
-		private Outlook.AppointmentItem _NewAppointment()
-		{
-			Outlook.AppointmentItem item = (Outlook.AppointmentItem)_outlook.CreateItem(Outlook.OlItemType.olAppointmentItem);
-			item.Subject = "Meeting";
-			item.Location = "Office";
-			item.Start = new DateTime(2026, 12, 14, 10, 0, 0);
-			item.End = item.Start.AddHours(1);
-			return item;
-		}
-
-		private AppointmentRibbon _Open(object item)
-		{
-			AppointmentRibbon ribbon = new AppointmentRibbon();
-			ribbon.PerformLoad(_outlook.Inspectors.Add(item), null);
-			return ribbon;
-		}
-
-		private static RibbonComboBox _Combo(AppointmentRibbon ribbon, string name)
-		{
-			return (RibbonComboBox)ribbon.Tabs[0].Groups[0].Items.Single(c => c.Name == name);
-		}
-
-		private Outlook.AppointmentItem[] _Calendar()
-		{
-			return _outlook.Session.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderCalendar).Items.Cast<Outlook.AppointmentItem>().ToArray();
-		}
-
 		[Fact]
 		public void TravelBeforeIsSavedBeforeTheAppointment()
 		{
 			Outlook.AppointmentItem item = _NewAppointment();
 			AppointmentRibbon ribbon = _Open(item);
-			_Combo(ribbon, "uxTravelBefore").PerformChoose("30 minutes");
-			_Combo(ribbon, "uxTransportBefore").PerformChoose("Car");
+			_Choose(ribbon, "uxTravelBefore", "30 minutes");
 			item.Save();
 
 			Outlook.AppointmentItem travel = _Calendar().Single(i => i != item);
-			Assert.Equal(item.Start, travel.End);
 			Assert.Equal(item.Start.AddMinutes(-30), travel.Start);
-			Assert.Equal("To Meeting by Car", travel.Subject);
-			Assert.Equal("Car to Office", travel.Location);
+			Assert.Equal(item.Start, travel.End);
+			Assert.Equal("To Meeting by ", travel.Subject);
+			Assert.Equal(" to Office", travel.Location);
 			Assert.Equal("Travel", travel.Categories);
+		}
+
+		[Fact]
+		public void TravelAfterIsSavedAfterTheAppointment()
+		{
+			Outlook.AppointmentItem item = _NewAppointment();
+			AppointmentRibbon ribbon = _Open(item);
+			_Choose(ribbon, "uxTravelAfter", "15 minutes");
+			item.Save();
+
+			Outlook.AppointmentItem travel = _Calendar().Single(i => i != item);
+			Assert.Equal(item.End, travel.Start);
+			Assert.Equal(item.End.AddMinutes(15), travel.End);
+			Assert.Equal("From Meeting by ", travel.Subject);
+			Assert.Equal(" from Office", travel.Location);
+		}
+
+		[Fact]
+		public void TransportShowsInTheEntriesAndTheNoneLabelStoresNone()
+		{
+			Outlook.AppointmentItem item = _NewAppointment();
+			AppointmentRibbon ribbon = _Open(item);
+			_Choose(ribbon, "uxTravelBefore", "30 minutes");
+			_Choose(ribbon, "uxTravelAfter", "15 minutes");
+			_Choose(ribbon, "uxTransportBefore", "Car");
+			_Choose(ribbon, "uxTransportAfter", "Train");
+			_Choose(ribbon, "uxTransportAfter", "no transport");
+			item.Save();
+
+			Assert.Equal(new[] { "To Meeting by Car", "From Meeting by " }, _Calendar().Where(i => i != item).Select(i => i.Subject));
+			Assert.Equal("Car to Office", _Calendar()[0].Location);
+		}
+
+		[Fact]
+		public void ReopenedAppointmentShowsItsTravelAndTheLists()
+		{
+			Outlook.AppointmentItem item = _NewAppointment();
+			AppointmentRibbon ribbon = _Open(item);
+			_Choose(ribbon, "uxTravelBefore", "30 minutes");
+			_Choose(ribbon, "uxTransportBefore", "Car");
+			item.Save();
+			_outlook.Inspectors.Single().Close(Outlook.OlInspectorClose.olDiscard);
+
+			ribbon = _Open(item);
+			Assert.Equal("30 minutes", _Control<RibbonComboBox>(ribbon, "uxTravelBefore").Text);
+			Assert.Equal("no travel", _Control<RibbonComboBox>(ribbon, "uxTravelAfter").Text);
+			Assert.Equal("Car", _Control<RibbonComboBox>(ribbon, "uxTransportBefore").Text);
+			Assert.False(_Control<RibbonComboBox>(ribbon, "uxTransportAfter").Visible);
+			Assert.Equal(new[] { "no travel", "15 minutes", "30 minutes" }, _Control<RibbonComboBox>(ribbon, "uxTravelAfter").Items.Select(i => i.Label));
+			Assert.Equal(new[] { "no transport", "Car", "Train" }, _Control<RibbonComboBox>(ribbon, "uxTransportAfter").Items.Select(i => i.Label));
+		}
+
+		[Fact]
+		public void MovingMovesTheEntriesAndTheNoneLabelRemovesOne()
+		{
+			Outlook.AppointmentItem item = _NewAppointment();
+			AppointmentRibbon ribbon = _Open(item);
+			_Choose(ribbon, "uxTravelBefore", "30 minutes");
+			_Choose(ribbon, "uxTravelAfter", "15 minutes");
+			item.Save();
+			item.Start = item.Start.AddDays(1);
+			item.End = item.End.AddDays(1);
+			item.Save();
+
+			Assert.Equal(new[] { item.Start.AddMinutes(-30), item.End }, _Calendar().Where(i => i != item).Select(i => i.Start));
+			_Choose(ribbon, "uxTravelAfter", "no travel");
+			item.Save();
+			Assert.Equal(item.Start, _Calendar().Single(i => i != item).End);
+		}
+
+		[Fact]
+		public void DeletingTheAppointmentRemovesItsEntries()
+		{
+			Outlook.AppointmentItem item = _NewAppointment();
+			AppointmentRibbon ribbon = _Open(item);
+			_Choose(ribbon, "uxTravelBefore", "30 minutes");
+			_Choose(ribbon, "uxTravelAfter", "15 minutes");
+			item.Save();
+			item.Delete();
+
+			Assert.Empty(_Calendar());
+		}
+
+		[Fact]
+		public void InspectorWithoutAppointmentHidesTheGroup()
+		{
+			AppointmentRibbon ribbon = _Open(new object());
+
+			Assert.False(ribbon.Tabs[0].Groups[0].Visible);
+			Assert.Null(ThisAddIn.TTM.FindOutlookInspector(_outlook.Inspectors.Single()));
+		}
+
+		[Fact]
+		public void EntryGoneFromTheCalendarReadsAsNoTravel()
+		{
+			Outlook.AppointmentItem item = _NewAppointment();
+			_Choose(_Open(item), "uxTravelBefore", "30 minutes");
+			item.Save();
+			_Calendar().Single(i => i != item).Delete();
+			_outlook.Inspectors.Single().Close(Outlook.OlInspectorClose.olDiscard);
+
+			Assert.Equal("no travel", _Control<RibbonComboBox>(_Open(item), "uxTravelBefore").Text);
+		}
+
+		[Fact]
+		public void TypedTravelTimeKeepsItsDigitsAndTextWithoutDigitsIsNone()
+		{
+			Outlook.AppointmentItem item = _NewAppointment();
+			AppointmentRibbon ribbon = _Open(item);
+			_Choose(ribbon, "uxTravelBefore", "45 min");
+			_Choose(ribbon, "uxTravelAfter", "abc");
+			item.Save();
+
+			Assert.Equal(item.Start.AddMinutes(-45), _Calendar().Single(i => i != item).Start);
+		}
+
+		[Fact]
+		public void CancelledWriteSavesNoTravel()
+		{
+			Outlook.AppointmentItem item = _NewAppointment();
+			item.Write += (ref bool cancel) => cancel = true;
+			_Choose(_Open(item), "uxTravelBefore", "30 minutes");
+			item.Save();
+
+			Assert.Empty(_Calendar());
 		}
 	}
 }
