@@ -111,14 +111,14 @@ namespace TravelAddin.Shared
 
 		/// <summary>
 		/// Keeps only the digits, so "45 min" gives 45; text without digits leaves an empty string,
-		/// which Convert rejects with FormatException, giving 0.
+		/// which Convert rejects with FormatException, and too many digits give OverflowException; both give 0.
 		/// </summary>
 		private int _GetMinutes(string s)
 		{
 			Log.CI();
 			try {
 				return Convert.ToInt32(Regex.Replace(s, "[^0-9]", ""));
-			} catch (FormatException) {
+			} catch (Exception ex) when (ex is FormatException || ex is OverflowException) {
 				return 0;
 			}
 		}
