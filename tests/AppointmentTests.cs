@@ -11,34 +11,25 @@ namespace TravelAddin.Tests
 	public class AppointmentTests : AddInTest
 	{
 		[Fact]
-		public void TravelBeforeIsSavedBeforeTheAppointment()
+		public void TravelIsSavedBeforeAndAfterTheAppointment()
 		{
 			Outlook.AppointmentItem item = _NewAppointment();
 			AppointmentRibbon ribbon = _Open(item);
 			_Choose(ribbon, "uxTravelBefore", "30 minutes");
-			item.Save();
-
-			Outlook.AppointmentItem travel = _Calendar().Single(i => i != item);
-			Assert.Equal(item.Start.AddMinutes(-30), travel.Start);
-			Assert.Equal(item.Start, travel.End);
-			Assert.Equal("To Meeting by ", travel.Subject);
-			Assert.Equal(" to Office", travel.Location);
-			Assert.Equal("Travel", travel.Categories);
-		}
-
-		[Fact]
-		public void TravelAfterIsSavedAfterTheAppointment()
-		{
-			Outlook.AppointmentItem item = _NewAppointment();
-			AppointmentRibbon ribbon = _Open(item);
 			_Choose(ribbon, "uxTravelAfter", "15 minutes");
 			item.Save();
 
-			Outlook.AppointmentItem travel = _Calendar().Single(i => i != item);
-			Assert.Equal(item.End, travel.Start);
-			Assert.Equal(item.End.AddMinutes(15), travel.End);
-			Assert.Equal("From Meeting by ", travel.Subject);
-			Assert.Equal(" from Office", travel.Location);
+			Outlook.AppointmentItem before = _Calendar()[0];
+			Outlook.AppointmentItem after = _Calendar()[1];
+			Assert.Equal(item.Start.AddMinutes(-30), before.Start);
+			Assert.Equal(item.Start, before.End);
+			Assert.Equal("To Meeting by ", before.Subject);
+			Assert.Equal(" to Office", before.Location);
+			Assert.Equal("Travel", before.Categories);
+			Assert.Equal(item.End, after.Start);
+			Assert.Equal(item.End.AddMinutes(15), after.End);
+			Assert.Equal("From Meeting by ", after.Subject);
+			Assert.Equal(" from Office", after.Location);
 		}
 
 		[Fact]
