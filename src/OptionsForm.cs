@@ -454,13 +454,13 @@ namespace TravelAddin
             // The result always starts with a single "0" entry, and only positive integers are
             // kept. For example, "0;15;abc;-5;30" becomes "0;15;30". Running it again gives the
             // same text, because the existing "0" fails the > 0 test.
-            string t = "0";
+            string result = "0";
             string[] durations = uxDurations.Text.Split(';');
-            int tt;
+            int minutes;
             foreach (string s in durations)
-                if (int.TryParse(s, out tt) && (tt > 0))
-                    t += ";" + tt.ToString();
-            uxDurations.Text = t;
+                if (int.TryParse(s, out minutes) && (minutes > 0))
+                    result += ";" + minutes.ToString();
+            uxDurations.Text = result;
         }
 
         private void uxTransporters_Validating(object sender, CancelEventArgs e)
@@ -468,12 +468,12 @@ namespace TravelAddin
             Log.CI();
             // Text entries are kept as they are, except "0", which is written once at the front.
             // For example, "Car;0;Train" becomes "0;Car;Train", and empty text becomes "0;".
-            string t = "0";
-            string[] locs = uxTransporters.Text.Split(';');
-            foreach (string s in locs)
+            string result = "0";
+            string[] transports = uxTransporters.Text.Split(';');
+            foreach (string s in transports)
                 if (s != "0")
-                    t += ";" + s;
-            uxTransporters.Text = t;
+                    result += ";" + s;
+            uxTransporters.Text = result;
         }
         #endregion
         
