@@ -19,8 +19,10 @@ namespace TravelAddin.Tests
 			_Choose(ribbon, "uxTravelAfter", "15 minutes");
 			item.Save();
 
-			Outlook.AppointmentItem before = _Calendar()[0];
-			Outlook.AppointmentItem after = _Calendar()[1];
+			Outlook.AppointmentItem[] travel = _Calendar().Where(i => i != item).ToArray();
+			Assert.Equal(2, travel.Length);
+			Outlook.AppointmentItem before = travel[0];
+			Outlook.AppointmentItem after = travel[1];
 			Assert.Equal(item.Start.AddMinutes(-30), before.Start);
 			Assert.Equal(item.Start, before.End);
 			Assert.Equal("To Meeting by ", before.Subject);
